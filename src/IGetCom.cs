@@ -1,0 +1,7 @@
+/// <summary>
+/// Implementers cache their components here, called from Awake.
+/// </summary>
+public interface IGetCom
+{
+    void getCom();
+}
