@@ -46,7 +46,7 @@ public class PlayerController : MonoBehaviour,IGetCom
         {
             m_Transform.localRotation=Quaternion.Euler(0,180,0);
             // Moves 0.07 units per frame, so speed depends on frame rate.
-            m_Transform.Translate(Vector2.left*0.07f);
+            m_Transform.Translate(Vector2.left*0.07f,Space.World);
         }
         if(isRight)
         {
