@@ -108,9 +108,7 @@ namespace UnityEngine
 
         private static bool isLive(Component c)=>c.gameObject.activeInHierarchy&&c.gameObject.components.Contains(c);
 
-        private static List<T> live<T>()=>Objects.Where(o=>o.activeInHierarchy).SelectMany(o=>o.components.OfType<T>()).ToList();
-
-        internal static List<BoxCollider2D> boxes()=>live<BoxCollider2D>();
+        internal static List<T> live<T>()=>Objects.Where(o=>o.activeInHierarchy).SelectMany(o=>o.components.OfType<T>()).ToList();
 
         /// <summary>Awake on every script of each active object that has not had it yet.</summary>
         internal static void wake()
@@ -161,7 +159,7 @@ namespace UnityEngine
         /// </summary>
         private static void contacts()
         {
-            List<BoxCollider2D> all=boxes();
+            List<BoxCollider2D> all=live<BoxCollider2D>();
             HashSet<(BoxCollider2D,BoxCollider2D)> now=new HashSet<(BoxCollider2D,BoxCollider2D)>();
             for(int i=0;i<all.Count;i++)
             {

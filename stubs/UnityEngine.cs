@@ -309,7 +309,7 @@ namespace UnityEngine
         /// <summary>True when the ray meets, within distance, the box of an active object on a layer in the mask.</summary>
         public static bool Raycast(Vector2 origin,Vector2 direction,float distance,int layerMask)
         {
-            return Engine.boxes().Any(box=>(layerMask&(1<<box.gameObject.layer))!=0&&meets(box.bounds,origin,direction,distance));
+            return Engine.live<BoxCollider2D>().Any(box=>(layerMask&(1<<box.gameObject.layer))!=0&&meets(box.bounds,origin,direction,distance));
         }
 
         private static bool meets(Bounds box,Vector2 origin,Vector2 direction,float distance)
